@@ -9,7 +9,6 @@ using ZXing.Common;
 using ZXing.Datamatrix;
 using ZXing.OneD;
 using ZXing.PDF417;
-using ZXing.Windows.Compatibility;
 
 namespace BarcodeSaver
 {
@@ -124,7 +123,7 @@ namespace BarcodeSaver
             // Ids arrive as "<12><34>". Removing '<' gives "12>34>", and splitting on '>' without
             // empty entries gives ["12", "34"]. Each entry must be an integer string, or
             // Convert.ToInt32 throws.
-            string[] array = zakazi.Replace("<", "").Split('>', StringSplitOptions.RemoveEmptyEntries);
+            string[] array = zakazi.Replace("<", "").Split(new char[] { '>' }, StringSplitOptions.RemoveEmptyEntries);
 
             zakaz = new int[array.Length];
 
