@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using BarcodeSaver;
 using Microsoft.Data.Sqlite;
 using Xunit;
 
@@ -32,14 +31,16 @@ namespace BarcodeSaver.Tests
             return "<tovari>" + string.Concat(items) + "</tovari>";
         }
 
+        private static string database;
+
         /// <summary>
         /// Shows FormBD over a new database, which makes the table Shops, then adds the receipts
         /// (Tovari XML each, Status 0) and lists them again.
         /// </summary>
         public static FormBD OpenBD(params string[] receipts)
         {
-            string path = Path.Combine(Path.GetTempPath(), "BarcodeSaver-" + Guid.NewGuid().ToString("N") + ".db");
-            Data.ПодключениеКБД = "Data Source=" + path;
+            database = Path.Combine(Path.GetTempPath(), "BarcodeSaver-" + Guid.NewGuid().ToString("N") + ".db");
+            Data.ПодключениеКБД = "Data Source=" + database;
             FormBD bd = new FormBD();
             answering?.Dispose();
             answering = new System.Windows.Forms.Timer { Interval = 50 };
@@ -131,7 +132,7 @@ namespace BarcodeSaver.Tests
             }
         }
 
-        /// <summary>Closes the forms a test left open, answering no question.</summary>
+        /// <summary>Closes the forms a test left open, answering no question, and drops its database.</summary>
         public static void CloseAll()
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
@@ -139,6 +140,11 @@ namespace BarcodeSaver.Tests
                 form.Dispose();
             }
             Pump(50);
+            SqliteConnection.ClearAllPools();
+            foreach (string suffix in new[] { "", "-wal", "-shm" })
+            {
+                File.Delete(database + suffix);
+            }
         }
     }
 }
