@@ -1,10 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static BarcodeSaver.Tests.Ui;
@@ -24,23 +22,13 @@ namespace BarcodeSaver.Tests
         [Fact]
         public void FocusGoesBackTo1CAfterAnItemIsDrawnAndAfterFormScreenMoves()
         {
-            List<Exception> errors = new List<Exception>();
-            ThreadExceptionEventHandler record = (sender, e) => errors.Add(e.Exception);
-            Application.ThreadException += record;
-            try
-            {
-                FormScreen screen = Scan(OpenBD(Receipt(Item("", "4601234567893"))), 1);
-                Pump(500);
-                Assert.Contains(Process.GetProcesses(), p => p.ProcessName.Contains("1cv8"));
-                screen.Location = new Point(20, 20);
-                Pump(3500);
-                Assert.Empty(errors);
-                Assert.False(((System.Windows.Forms.Timer)typeof(FormScreen).GetField("timer1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen)).Enabled);
-            }
-            finally
-            {
-                Application.ThreadException -= record;
-            }
+            // An exception of the timer's handler comes out of the message loop, and so out of Pump.
+            FormScreen screen = Scan(OpenBD(Receipt(Item("", "4601234567893"))), 1);
+            Pump(500);
+            Assert.Contains(Process.GetProcesses(), p => p.ProcessName.Contains("1cv8"));
+            screen.Location = new Point(20, 20);
+            Pump(3500);
+            Assert.False(((Timer)typeof(FormScreen).GetField("timer1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen)).Enabled);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using ZXing;
@@ -8,9 +9,21 @@ using static BarcodeSaver.Tests.Ui;
 
 namespace BarcodeSaver.Tests
 {
-    public class ScanTests : IDisposable
+    public class FormTests : IDisposable
     {
         public void Dispose() => CloseAll();
+
+        [Fact]
+        public void ListsTheNewestReceiptsNewestFirst()
+        {
+            OpenBD(Receipt(), Receipt(), Receipt());
+            FormBD bd = new FormBD();
+            bd.Show();
+            Pump(100);
+            Assert.Equal(new object[] { 3L, 2L, 1L }, Grid(bd).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["id"].Value));
+            bd.loadbd("2");
+            Assert.Equal(new object[] { 3L, 2L }, Grid(bd).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["id"].Value));
+        }
 
         [Fact]
         public void ScanningEveryItemMarksEachReceiptScannedAndBringsFormBDBack()
