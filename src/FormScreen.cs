@@ -213,8 +213,8 @@ namespace BarcodeSaver
 
                                     // This runs inside the try. Any exception while drawing the
                                     // first item, such as a null slot or content a writer rejects,
-                                    // is handled as a damaged receipt. button4_Click calls
-                                    // generate_barcode outside any try.
+                                    // is handled as a damaged receipt, as button4_Click does for
+                                    // the later items.
                                     generate_barcode();
                                 }
                                 catch
@@ -666,7 +666,27 @@ namespace BarcodeSaver
             // Progress is kept in memory only. PositionScan is written when the form closes, and
             // Status=2 is written after the last item.
             position_index_products++;
-            generate_barcode();
+            try
+            {
+                generate_barcode();
+            }
+            catch
+            {
+                // A later item that cannot be drawn drops the receipt as load_information does,
+                // leaving its row untouched.
+                MessageBox.Show("Чек поврежден!");
+
+                int[] array = new int[zakaz.Length - 1];
+
+                for (int i = 0; i < array.Length; i++)
+                {
+                    array[i] = zakaz[i + 1];
+                }
+
+                zakaz = array;
+
+                load_information();
+            }
         }
     }
 }

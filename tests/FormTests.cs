@@ -124,7 +124,7 @@ namespace BarcodeSaver.Tests
         public void DamagedReceiptsAreSkippedAndLeftAsTheyWere()
         {
             FormBD bd = OpenBD(
-                Receipt(Item("", "4601234567893")),
+                Receipt(Item("", "4601234567893"), Item("", "4601234567890")),
                 "<tovari><tovar>",
                 Receipt(Item("", "4601234567893")),
                 Receipt(Item("", "46012345678AB")));
@@ -137,6 +137,12 @@ namespace BarcodeSaver.Tests
             Assert.Contains("Чек: 1", Text(screen, "label2"));
             Assert.Equal(2, Sql("SELECT COUNT(*) FROM Shops WHERE id IN (2, 4) AND Status=0 AND PositionScan=0"));
             Assert.Equal(1, Sql("SELECT Status FROM Shops WHERE id=3"));
+
+            // A later item that EAN-13 rejects skips its receipt the same way.
+            messages = Answer("OK", "OK");
+            Next(screen);
+            Assert.Equal(new[] { "Чек поврежден!", "Все чеки отсканированы!" }, messages);
+            Assert.Equal(0, Sql("SELECT Status FROM Shops WHERE id=1"));
         }
 
         [Fact]
