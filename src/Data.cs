@@ -29,9 +29,10 @@ namespace BarcodeSaver
 
                     // FileMode.Create truncates an existing file, so a failed write can leave it
                     // empty; FileShare.Read lets readers open it meanwhile.
-                    StreamWriter SW = new StreamWriter(new FileStream(put, FileMode.Create, FileAccess.Write, FileShare.Read));
-                    SW.Write(text);
-                    SW.Close();
+                    using (StreamWriter SW = new StreamWriter(new FileStream(put, FileMode.Create, FileAccess.Write, FileShare.Read)))
+                    {
+                        SW.Write(text);
+                    }
 
                     ErrorWhile = false;
                 }
@@ -60,9 +61,10 @@ namespace BarcodeSaver
                     try
                     {
                         icount++;
-                        StreamReader SW = new StreamReader(new FileStream(put, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
-                        Str = SW.ReadToEnd();
-                        SW.Close();
+                        using (StreamReader SW = new StreamReader(new FileStream(put, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                        {
+                            Str = SW.ReadToEnd();
+                        }
                         ErrorWhile = false;
                     }
                     catch
