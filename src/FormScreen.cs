@@ -262,6 +262,12 @@ namespace BarcodeSaver
         {
             if (position_index_products < position_marka.Length)
             {
+                // The previous item's images are released before this item's are drawn.
+                pictureBox1.Image?.Dispose();
+                pictureBox1.Image = null;
+                pictureBox2.Image?.Dispose();
+                pictureBox2.Image = null;
+
                 label2.Text = "Чек: " + position_id + "\r\nДата: " + position_data + "\r\nТип оплаты: ";
 
                 // 0 means cash. Every other value is shown as non-cash.
