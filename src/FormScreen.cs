@@ -310,8 +310,7 @@ namespace BarcodeSaver
                         Options = options
                     };
 
-                    Bitmap barcodeBitmap = writer.Write(position_barcode[position_index_products]);
-                    pictureBox1.Image = barcodeBitmap;
+                    pictureBox1.Image = writer.Write(position_barcode[position_index_products]);
                 }
                 else if (position_barcode[position_index_products].Length == 13)
                 {
@@ -325,8 +324,7 @@ namespace BarcodeSaver
                         Options = options
                     };
 
-                    Bitmap barcodeBitmap = writer.Write(position_barcode[position_index_products]);
-                    pictureBox1.Image = barcodeBitmap;
+                    pictureBox1.Image = writer.Write(position_barcode[position_index_products]);
                 }
                 else
                 {
@@ -340,8 +338,7 @@ namespace BarcodeSaver
                         Options = options
                     };
 
-                    Bitmap barcodeBitmap = writer.Write(position_barcode[position_index_products]);
-                    pictureBox1.Image = barcodeBitmap;
+                    pictureBox1.Image = writer.Write(position_barcode[position_index_products]);
                 }
 
                 bool markaSameAsBarcode = false;
@@ -372,8 +369,7 @@ namespace BarcodeSaver
                         Options = options68
                     };
 
-                    Bitmap imgBitmap68 = pdf417Writer.Write(position_marka[position_index_products]);
-                    pictureBox2.Image = imgBitmap68;
+                    pictureBox2.Image = pdf417Writer.Write(position_marka[position_index_products]);
                 }
                 else if (position_marka[position_index_products].Length == 150)
                 {
@@ -388,8 +384,7 @@ namespace BarcodeSaver
 
                     // Written as stored, with no separators added. The 29-character branch does
                     // the same.
-                    Bitmap barcodeBitmap = writer.Write(position_marka[position_index_products]);
-                    pictureBox2.Image = barcodeBitmap;
+                    pictureBox2.Image = writer.Write(position_marka[position_index_products]);
                 }
                 else if (position_marka[position_index_products].Length == 29)
                 {
@@ -402,8 +397,7 @@ namespace BarcodeSaver
                         Options = options
                     };
 
-                    Bitmap barcodeBitmap = writer.Write(position_marka[position_index_products]);
-                    pictureBox2.Image = barcodeBitmap;
+                    pictureBox2.Image = writer.Write(position_marka[position_index_products]);
                 }
                 else if (position_marka[position_index_products].Length == 31)
                 {
@@ -420,8 +414,7 @@ namespace BarcodeSaver
                     // before each cut point, so a 31-character mark is written as GS + chars 0–24
                     // + GS + chars 25–30, 33 characters in all. The cut offsets only fit this
                     // exact length.
-                    Bitmap barcodeBitmap = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 25) + ((char)29) + position_marka[position_index_products].Substring(25, 6));
-                    pictureBox2.Image = barcodeBitmap;
+                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 25) + ((char)29) + position_marka[position_index_products].Substring(25, 6));
                 }
                 else if (position_marka[position_index_products].Length == 83)
                 {
@@ -436,8 +429,7 @@ namespace BarcodeSaver
 
                     // Three groups: GS + chars 0–30 + GS + chars 31–36 + GS + the remaining 46
                     // characters (83 − 37), 86 characters in all.
-                    Bitmap barcodeBitmap = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 31) + ((char)29) + position_marka[position_index_products].Substring(31, 6) + ((char)29) + position_marka[position_index_products].Substring(37));
-                    pictureBox2.Image = barcodeBitmap;
+                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 31) + ((char)29) + position_marka[position_index_products].Substring(31, 6) + ((char)29) + position_marka[position_index_products].Substring(37));
                 }
                 else if (position_marka[position_index_products].Length == 127)
                 {
@@ -452,8 +444,7 @@ namespace BarcodeSaver
 
                     // Same cuts as the 83-character branch. The tail after offset 37 is 90
                     // characters here.
-                    Bitmap barcodeBitmap = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 31) + ((char)29) + position_marka[position_index_products].Substring(31, 6) + ((char)29) + position_marka[position_index_products].Substring(37));
-                    pictureBox2.Image = barcodeBitmap;
+                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 31) + ((char)29) + position_marka[position_index_products].Substring(31, 6) + ((char)29) + position_marka[position_index_products].Substring(37));
                 }
                 else if (position_marka[position_index_products].Length == 20)
                 {
@@ -467,8 +458,7 @@ namespace BarcodeSaver
                     };
 
                     // A 20-character mark is drawn as Code 128 instead of DataMatrix.
-                    Bitmap barcodeBitmap = writer.Write(position_marka[position_index_products]);
-                    pictureBox2.Image = barcodeBitmap;
+                    pictureBox2.Image = writer.Write(position_marka[position_index_products]);
                 }
                 else if (position_marka[position_index_products].Length == 90)
                 {
@@ -483,8 +473,7 @@ namespace BarcodeSaver
 
                     // Cuts at 38 and 44 give 38 + 6 characters and then the remaining 46 (90 −
                     // 44), each group preceded by a separator.
-                    Bitmap barcodeBitmap = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 38) + ((char)29) + position_marka[position_index_products].Substring(38, 6) + ((char)29) + position_marka[position_index_products].Substring(44));
-                    pictureBox2.Image = barcodeBitmap;
+                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 38) + ((char)29) + position_marka[position_index_products].Substring(38, 6) + ((char)29) + position_marka[position_index_products].Substring(44));
                 }
                 else if (position_marka[position_index_products].Length == 30)
                 {
@@ -499,8 +488,7 @@ namespace BarcodeSaver
 
                     // 24 + 6 characters, each group preceded by a separator, 32 characters
                     // written.
-                    Bitmap barcodeBitmap = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 24) + ((char)29) + position_marka[position_index_products].Substring(24, 6));
-                    pictureBox2.Image = barcodeBitmap;
+                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 24) + ((char)29) + position_marka[position_index_products].Substring(24, 6));
                 }
                 else if (position_marka[position_index_products].Length == 32)
                 {
@@ -514,8 +502,7 @@ namespace BarcodeSaver
                     };
 
                     // 26 + 6 characters, each group preceded by a separator.
-                    Bitmap barcodeBitmap = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 26) + ((char)29) + position_marka[position_index_products].Substring(26, 6));
-                    pictureBox2.Image = barcodeBitmap;
+                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 26) + ((char)29) + position_marka[position_index_products].Substring(26, 6));
                 }
                 else if (position_marka[position_index_products].Length == 40)
                 {
@@ -529,8 +516,7 @@ namespace BarcodeSaver
                     };
 
                     // 24 + 6 + the remaining 10 (40 − 30), each group preceded by a separator.
-                    Bitmap barcodeBitmap = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 24) + ((char)29) + position_marka[position_index_products].Substring(24, 6) + ((char)29) + position_marka[position_index_products].Substring(30));
-                    pictureBox2.Image = barcodeBitmap;
+                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 24) + ((char)29) + position_marka[position_index_products].Substring(24, 6) + ((char)29) + position_marka[position_index_products].Substring(30));
                 }
                 else if (position_marka[position_index_products].Length == 37)
                 {
@@ -544,8 +530,7 @@ namespace BarcodeSaver
                     };
 
                     // 31 + 6 characters, each group preceded by a separator.
-                    Bitmap barcodeBitmap = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 31) + ((char)29) + position_marka[position_index_products].Substring(31, 6));
-                    pictureBox2.Image = barcodeBitmap;
+                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 31) + ((char)29) + position_marka[position_index_products].Substring(31, 6));
                 }
                 else if (position_marka[position_index_products].Length == 41)
                 {
@@ -559,8 +544,7 @@ namespace BarcodeSaver
                     };
 
                     // 25 + 6 + the remaining 10 (41 − 31), each group preceded by a separator.
-                    Bitmap barcodeBitmap = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 25) + ((char)29) + position_marka[position_index_products].Substring(25, 6) + ((char)29) + position_marka[position_index_products].Substring(31));
-                    pictureBox2.Image = barcodeBitmap;
+                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 25) + ((char)29) + position_marka[position_index_products].Substring(25, 6) + ((char)29) + position_marka[position_index_products].Substring(31));
                 }
                 else if (position_marka[position_index_products].Length == 76)
                 {
@@ -574,8 +558,7 @@ namespace BarcodeSaver
                     };
 
                     // Same cuts as the 40-character branch. The tail is 46 characters (76 − 30).
-                    Bitmap barcodeBitmap = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 24) + ((char)29) + position_marka[position_index_products].Substring(24, 6) + ((char)29) + position_marka[position_index_products].Substring(30));
-                    pictureBox2.Image = barcodeBitmap;
+                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 24) + ((char)29) + position_marka[position_index_products].Substring(24, 6) + ((char)29) + position_marka[position_index_products].Substring(30));
                 }
                 else
                 {
@@ -591,8 +574,7 @@ namespace BarcodeSaver
 
                     // Any other non-empty length is written as a plain DataMatrix with no
                     // separators.
-                    Bitmap barcodeBitmap = writer.Write(position_marka[position_index_products]);
-                    pictureBox2.Image = barcodeBitmap;
+                    pictureBox2.Image = writer.Write(position_marka[position_index_products]);
                 }
 
                 try
@@ -600,8 +582,7 @@ namespace BarcodeSaver
                     // Brings the first process whose name contains "1cv8" to the front. TopMost
                     // keeps this form visible. The empty catch absorbs exceptions from enumerating
                     // or reading processes.
-                    Process[] processes = Process.GetProcesses();
-                    foreach (Process proc in processes)
+                    foreach (Process proc in Process.GetProcesses())
                     {
                         if (proc.ProcessName.IndexOf("1cv8") != -1)
                         {
@@ -653,8 +634,7 @@ namespace BarcodeSaver
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            Process[] processes = Process.GetProcesses();
-            foreach (Process proc in processes)
+            foreach (Process proc in Process.GetProcesses())
             {
                 if (proc.ProcessName.IndexOf("1cv8") != -1)
                 {
