@@ -414,7 +414,7 @@ namespace BarcodeSaver
                     // before each cut point, so a 31-character mark is written as GS + chars 0–24
                     // + GS + chars 25–30, 33 characters in all. The cut offsets only fit this
                     // exact length.
-                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 25) + ((char)29) + position_marka[position_index_products].Substring(25, 6));
+                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 25) + (char)29 + position_marka[position_index_products].Substring(25, 6));
                 }
                 else if (position_marka[position_index_products].Length == 83)
                 {
@@ -429,7 +429,7 @@ namespace BarcodeSaver
 
                     // Three groups: GS + chars 0–30 + GS + chars 31–36 + GS + the remaining 46
                     // characters (83 − 37), 86 characters in all.
-                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 31) + ((char)29) + position_marka[position_index_products].Substring(31, 6) + ((char)29) + position_marka[position_index_products].Substring(37));
+                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 31) + (char)29 + position_marka[position_index_products].Substring(31, 6) + (char)29 + position_marka[position_index_products].Substring(37));
                 }
                 else if (position_marka[position_index_products].Length == 127)
                 {
@@ -444,7 +444,7 @@ namespace BarcodeSaver
 
                     // Same cuts as the 83-character branch. The tail after offset 37 is 90
                     // characters here.
-                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 31) + ((char)29) + position_marka[position_index_products].Substring(31, 6) + ((char)29) + position_marka[position_index_products].Substring(37));
+                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 31) + (char)29 + position_marka[position_index_products].Substring(31, 6) + (char)29 + position_marka[position_index_products].Substring(37));
                 }
                 else if (position_marka[position_index_products].Length == 20)
                 {
@@ -473,7 +473,7 @@ namespace BarcodeSaver
 
                     // Cuts at 38 and 44 give 38 + 6 characters and then the remaining 46 (90 −
                     // 44), each group preceded by a separator.
-                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 38) + ((char)29) + position_marka[position_index_products].Substring(38, 6) + ((char)29) + position_marka[position_index_products].Substring(44));
+                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 38) + (char)29 + position_marka[position_index_products].Substring(38, 6) + (char)29 + position_marka[position_index_products].Substring(44));
                 }
                 else if (position_marka[position_index_products].Length == 30)
                 {
@@ -488,7 +488,7 @@ namespace BarcodeSaver
 
                     // 24 + 6 characters, each group preceded by a separator, 32 characters
                     // written.
-                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 24) + ((char)29) + position_marka[position_index_products].Substring(24, 6));
+                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 24) + (char)29 + position_marka[position_index_products].Substring(24, 6));
                 }
                 else if (position_marka[position_index_products].Length == 32)
                 {
@@ -502,7 +502,7 @@ namespace BarcodeSaver
                     };
 
                     // 26 + 6 characters, each group preceded by a separator.
-                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 26) + ((char)29) + position_marka[position_index_products].Substring(26, 6));
+                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 26) + (char)29 + position_marka[position_index_products].Substring(26, 6));
                 }
                 else if (position_marka[position_index_products].Length == 40)
                 {
@@ -516,7 +516,7 @@ namespace BarcodeSaver
                     };
 
                     // 24 + 6 + the remaining 10 (40 − 30), each group preceded by a separator.
-                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 24) + ((char)29) + position_marka[position_index_products].Substring(24, 6) + ((char)29) + position_marka[position_index_products].Substring(30));
+                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 24) + (char)29 + position_marka[position_index_products].Substring(24, 6) + (char)29 + position_marka[position_index_products].Substring(30));
                 }
                 else if (position_marka[position_index_products].Length == 37)
                 {
@@ -530,7 +530,7 @@ namespace BarcodeSaver
                     };
 
                     // 31 + 6 characters, each group preceded by a separator.
-                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 31) + ((char)29) + position_marka[position_index_products].Substring(31, 6));
+                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 31) + (char)29 + position_marka[position_index_products].Substring(31, 6));
                 }
                 else if (position_marka[position_index_products].Length == 41)
                 {
@@ -544,7 +544,7 @@ namespace BarcodeSaver
                     };
 
                     // 25 + 6 + the remaining 10 (41 − 31), each group preceded by a separator.
-                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 25) + ((char)29) + position_marka[position_index_products].Substring(25, 6) + ((char)29) + position_marka[position_index_products].Substring(31));
+                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 25) + (char)29 + position_marka[position_index_products].Substring(25, 6) + (char)29 + position_marka[position_index_products].Substring(31));
                 }
                 else if (position_marka[position_index_products].Length == 76)
                 {
@@ -558,7 +558,7 @@ namespace BarcodeSaver
                     };
 
                     // Same cuts as the 40-character branch. The tail is 46 characters (76 − 30).
-                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 24) + ((char)29) + position_marka[position_index_products].Substring(24, 6) + ((char)29) + position_marka[position_index_products].Substring(30));
+                    pictureBox2.Image = writer.Write((char)29 + position_marka[position_index_products].Substring(0, 24) + (char)29 + position_marka[position_index_products].Substring(24, 6) + (char)29 + position_marka[position_index_products].Substring(30));
                 }
                 else
                 {
@@ -593,7 +593,7 @@ namespace BarcodeSaver
                         }
                     }
                 }
-                catch { };
+                catch { }
             }
             else
             {
