@@ -104,9 +104,9 @@ namespace BarcodeSaver
             }
 
             // Owner must be a FormBD. Otherwise the as-cast yields null and the next call throws.
-            FormBD fs = Owner as FormBD;
-            fs.loadbd("600");
-            fs.Show();
+            FormBD formBD = Owner as FormBD;
+            formBD.loadbd("600");
+            formBD.Show();
         }
 
         private void FormScreen_Load(object sender, EventArgs e)
