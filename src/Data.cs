@@ -52,7 +52,7 @@ namespace BarcodeSaver
             Boolean ErrorWhile = false;
             string Str = "";
             // A missing file, or 25 failed reads, yields an empty string rather than an error.
-            if (System.IO.File.Exists(put))
+            if (File.Exists(put))
             {
                 int icount = 0;
                 do
@@ -61,9 +61,9 @@ namespace BarcodeSaver
                     try
                     {
                         icount++;
-                        using (StreamReader SW = new StreamReader(new FileStream(put, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                        using (StreamReader SR = new StreamReader(new FileStream(put, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                         {
-                            Str = SW.ReadToEnd();
+                            Str = SR.ReadToEnd();
                         }
                         ErrorWhile = false;
                     }
